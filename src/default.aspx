@@ -139,7 +139,7 @@
             
                     <telerik:GridTemplateColumn HeaderText="Host Name" SortExpression="HostName" DataField="HostName" UniqueName="HostName" HeaderStyle-HorizontalAlign="left" ItemStyle-HorizontalAlign="left">
                         <ItemTemplate>
-            <%#: Eval("HostName") %>
+            <%# Server.HtmlEncode(Eval("HostName")) %>
             </ItemTemplate>
                     </telerik:GridTemplateColumn>
 
