@@ -8,6 +8,7 @@ Partial Class admin_webservers_default
 
     Protected Sub Page_Init(sender As Object, e As EventArgs) Handles Me.Init
         AddHandler RadGrid1.NeedDataSource, AddressOf RadGrid1_NeedDataSource
+        AddHandler AddButton.Click, AddressOf AddButton_Click
     End Sub
 
     Protected Sub Page_Load(sender As Object, e As EventArgs) Handles Me.Load
@@ -16,6 +17,10 @@ Partial Class admin_webservers_default
 
     Protected Sub RadGrid1_NeedDataSource(sender As Object, e As GridNeedDataSourceEventArgs)
         RadGrid1.DataSource = Query("SELECT WebServerID, HostName FROM AuthorizedWebServers")
+    End Sub
+
+    Protected Sub AddButton_Click(sender As Object, e As EventArgs)
+        Response.Redirect("add.aspx")
     End Sub
 
     Protected Sub RadMenu1_ItemClick(sender As Object, e As RadMenuEventArgs)

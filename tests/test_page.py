@@ -2,16 +2,14 @@ import html, os, re, signal, socket, sqlite3, subprocess, time, unittest, urllib
 
 ROOT = os.path.dirname(os.path.dirname(os.path.abspath(__file__)))
 DB = os.path.join(ROOT, 'src', 'App_Data', 'app.db')
-URL = 'http://127.0.0.1:8080/default.aspx'
+URL, ADD = 'http://127.0.0.1:8080/default.aspx', 'http://127.0.0.1:8080/add.aspx'
 
 
 def fetch(url, fields=None):
-    data = urllib.parse.urlencode(fields).encode() if fields is not None else None
-    return urllib.request.urlopen(url, data, timeout=120).read().decode()
+    return urllib.request.urlopen(url, fields and urllib.parse.urlencode(fields).encode(), timeout=120).read().decode()
 
 
 def post_back(page, target, argument='', url=URL, **fields):
-    """Posts the page's form as the browser does when __doPostBack(target, argument) runs."""
     form = {name: html.unescape(value) for name, value in re.findall(r'<input type="hidden" name="(\w+)" id="\w+" value="([^"]*)"', page)}
     form.update(__EVENTTARGET=target, __EVENTARGUMENT=argument, **fields)
     return fetch(url, form)
@@ -26,7 +24,7 @@ class PageTest(unittest.TestCase):
     def setUpClass(cls):
         if os.path.exists(DB):
             os.remove(DB)
-        cls.server = subprocess.Popen([os.path.join(ROOT, 'start')], start_new_session=True, stdout=subprocess.DEVNULL, stderr=subprocess.DEVNULL)
+        cls.server = subprocess.Popen([os.path.join(ROOT, 'start')], start_new_session=True)
         for _ in range(60):
             try:
                 fetch(URL)
@@ -51,13 +49,14 @@ class PageTest(unittest.TestCase):
         self.assertNotIn('>WebServerID<', page)
 
     def test_pages_and_sorts_by_host_name(self):
-        self.servers(*['web%02d' % n for n in range(12, 0, -1)])
+        names = ['web%02d' % n for n in range(1, 13)]
+        self.servers(*names[6:] + names[:6])
         page = fetch(URL)
-        self.assertEqual(hosts(page), ['web%02d' % n for n in range(12, 2, -1)])
-        self.assertEqual(hosts(post_back(page, 'RadGrid1', 'Page$2')), ['web02', 'web01'])
+        self.assertEqual(hosts(page), names[6:] + names[:4])
+        self.assertEqual(hosts(post_back(page, 'RadGrid1', 'Page$2')), names[4:6])
         page = post_back(page, 'RadGrid1', 'Sort$HostName')
-        self.assertEqual(hosts(page), ['web%02d' % n for n in range(1, 11)])
-        self.assertEqual(hosts(post_back(page, 'RadGrid1', 'Sort$HostName')), ['web%02d' % n for n in range(12, 2, -1)])
+        self.assertEqual(hosts(page), names[:10])
+        self.assertEqual(hosts(post_back(page, 'RadGrid1', 'Sort$HostName')), names[:1:-1])
 
     def test_delete_from_a_rows_menu(self):
         self.servers('web-a', 'web-b', 'web-c')
@@ -66,6 +65,19 @@ class PageTest(unittest.TestCase):
         self.assertEqual(len(menus), 3)
         self.assertEqual(hosts(post_back(page, *menus[1])), ['web-a', 'web-c'])
         self.assertEqual(hosts(fetch(URL)), ['web-a', 'web-c'])
+
+    def test_add_two_servers_from_the_add_link(self):
+        self.servers()
+        for name in ('web-b', 'web-a'):
+            form = post_back(fetch(URL), 'AddButton')
+            page = post_back(form, '', url=ADD, HostName=name, SaveButton='Save')
+        self.assertEqual(hosts(page), ['web-b', 'web-a'])
+
+    def test_add_refuses_an_empty_host_name(self):
+        self.servers('web-a')
+        page = post_back(fetch(ADD), '', url=ADD, HostName=' ', SaveButton='Save')
+        self.assertIn('<span id="Message">Please enter a Host Name.</span>', page)
+        self.assertEqual(hosts(fetch(URL)), ['web-a'])
 
 
 if __name__ == '__main__':
