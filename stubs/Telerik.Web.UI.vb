@@ -49,7 +49,7 @@ Public Class RadAjaxPanel
     Inherits Panel
 End Class
 
-' Calls a client hook with objects that answer as the page's script asks; posts back unless it cancels.
+' Runs a client hook, then posts back unless the hook cancels.
 Module ClientHooks
     Private Const Script = "function RadHook(hook, sender, item) {
     var cancel = false;
@@ -123,7 +123,7 @@ Public Class RadGrid
     End Sub
 
     Protected Overrides Sub OnLoad(e As EventArgs)
-        If Not Page.IsPostBack Then Rebind()
+        If Page.IsPostBack Then MasterTableView.SortExpressions.Add(ViewState("Sort")) Else Rebind()
         MyBase.OnLoad(e)
     End Sub
 
@@ -131,6 +131,7 @@ Public Class RadGrid
         RaiseEvent NeedDataSource(Me, New GridNeedDataSourceEventArgs)
         Dim view = CType(DataSource, DataTable).DefaultView
         view.Sort = MasterTableView.SortExpressions.GetSortString()
+        ViewState("Sort") = view.Sort
         DataSource = view
         DataBind()
     End Sub
@@ -140,7 +141,6 @@ Public Class RadGrid
         Rebind()
     End Sub
 
-    ' A click on a header sorts up, and again down.
     Protected Overrides Sub OnSorting(e As GridViewSortEventArgs)
         Dim sorts = MasterTableView.SortExpressions
         Dim expression = e.SortExpression & If(sorts.Contains(e.SortExpression), " DESC", "")
@@ -152,15 +152,6 @@ Public Class RadGrid
     Protected Overrides Function CreateRow(rowIndex As Integer, dataSourceIndex As Integer, rowType As DataControlRowType, rowState As DataControlRowState) As GridViewRow
         Return New GridDataItem(rowIndex, dataSourceIndex, rowType, rowState)
     End Function
-
-    Protected Overrides Function SaveViewState() As Object
-        Return New Pair(MyBase.SaveViewState(), MasterTableView.SortExpressions.ToArray())
-    End Function
-
-    Protected Overrides Sub LoadViewState(state As Object)
-        MyBase.LoadViewState(CType(state, Pair).First)
-        MasterTableView.SortExpressions.AddRange(CType(state, Pair).Second)
-    End Sub
 End Class
 
 <ParseChildren(True)>
@@ -177,7 +168,6 @@ Public Class RadMenuEventArgs
     Public Property Item As RadMenuItem
 End Class
 
-' An item with items opens them on a click; one without runs OnClientItemClicking, then posts back.
 <ParseChildren(True)>
 Public Class RadMenu
     Inherits WebControl
@@ -226,7 +216,6 @@ Public Class RadComboBoxSelectedIndexChangedEventArgs
     Public Property Value As String
 End Class
 
-' A list that runs OnClientSelectedIndexChanging on a change, then posts back with the chosen value.
 <ParseChildren(True)>
 Public Class RadComboBox
     Inherits WebControl

@@ -3,7 +3,7 @@ Imports System.Configuration
 Imports System.Data
 Imports System.Data.Common
 
-' Runs SQL on the connection named "Database" in web.config; values are passed as @p0, @p1, ...
+' Values are passed as @p0, @p1, ...
 Public Module Database
     Public Function Query(sql As String, ParamArray values() As Object) As DataTable
         Dim settings = ConfigurationManager.ConnectionStrings("Database")
