@@ -2,6 +2,7 @@ import html, os, re, signal, socket, sqlite3, subprocess, time, unittest, urllib
 
 ROOT = os.path.dirname(os.path.dirname(os.path.abspath(__file__)))
 DB = os.path.join(ROOT, 'src', 'App_Data', 'app.db')
+NAMES = ['web%02d' % n for n in range(1, 26)]
 URL, ADD = 'http://127.0.0.1:8080/default.aspx', 'http://127.0.0.1:8080/add.aspx'
 
 
@@ -39,6 +40,7 @@ class PageTest(unittest.TestCase):
     def servers(self, *names):
         with sqlite3.connect(DB) as db:
             db.execute('DELETE FROM AuthorizedWebServers')
+            db.execute('DELETE FROM GridLayouts')
             db.executemany('INSERT INTO AuthorizedWebServers (HostName) VALUES (?)', [(name,) for name in names])
 
     def test_lists_servers_and_this_host_name(self):
@@ -49,14 +51,13 @@ class PageTest(unittest.TestCase):
         self.assertNotIn('>WebServerID<', page)
 
     def test_pages_and_sorts_by_host_name(self):
-        names = ['web%02d' % n for n in range(1, 13)]
-        self.servers(*names[6:] + names[:6])
+        self.servers(*NAMES[5:] + NAMES[:5])
         page = fetch(URL)
-        self.assertEqual(hosts(page), names[6:] + names[:4])
-        self.assertEqual(hosts(post_back(page, 'RadGrid1', 'Page$2')), names[4:6])
+        self.assertEqual(hosts(page), NAMES[5:15])
+        self.assertEqual(hosts(post_back(page, 'RadGrid1', 'Page$3')), NAMES[:5])
         page = post_back(page, 'RadGrid1', 'Sort$HostName')
-        self.assertEqual(hosts(page), names[:10])
-        self.assertEqual(hosts(post_back(page, 'RadGrid1', 'Sort$HostName')), names[:1:-1])
+        self.assertEqual(hosts(page), NAMES[:10])
+        self.assertEqual(hosts(post_back(page, 'RadGrid1', 'Sort$HostName')), NAMES[:-11:-1])
 
     def test_delete_from_a_rows_menu(self):
         self.servers('web-a', 'web-b', 'web-c')
@@ -78,6 +79,20 @@ class PageTest(unittest.TestCase):
         page = post_back(fetch(ADD), '', url=ADD, HostName=' ', SaveButton='Save')
         self.assertIn('<span id="Message">Please enter a Host Name.</span>', page)
         self.assertEqual(hosts(fetch(URL)), ['web-a'])
+
+    def test_reset_page_size_from_grid_layout_actions(self):
+        self.servers(*NAMES)
+        page = post_back(fetch(URL), 'GridActionsComboBox', GridActionsComboBox='20')
+        self.assertEqual(hosts(page), NAMES[:20])
+        self.assertIn('Page$2', page)
+        self.assertEqual(hosts(post_back(page, 'GridActionsComboBox', GridActionsComboBox='0')), NAMES)
+
+    def test_saved_layout_opens_again(self):
+        self.servers(*reversed(NAMES))
+        page = post_back(fetch(URL), 'GridActionsComboBox', GridActionsComboBox='20')
+        page = post_back(page, 'RadGrid1', 'Sort$HostName')
+        post_back(page, 'GridActionsComboBox', GridActionsComboBox='Save')
+        self.assertEqual(hosts(fetch(URL)), NAMES[:20])
 
 
 if __name__ == '__main__':
