@@ -37,7 +37,7 @@ Partial Class admin_webservers_default
 
     Protected Sub GridActionsComboBox_SelectedIndexChanged(sender As Object, e As RadComboBoxSelectedIndexChangedEventArgs)
         If e.Value <> "Save" Then
-            ApplyLayout(e.Value, "")
+            ApplyLayout(e.Value, RadGrid1.MasterTableView.SortExpressions.GetSortString())
             RadGrid1.Rebind()
         End If
         Query("DELETE FROM GridLayouts WHERE UserName = @p0; INSERT INTO GridLayouts (UserName, PageSize, SortExpression) VALUES (@p0, @p1, @p2)",

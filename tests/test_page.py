@@ -89,8 +89,8 @@ class PageTest(unittest.TestCase):
 
     def test_saved_layout_opens_again(self):
         self.servers(*reversed(NAMES))
-        page = post_back(fetch(URL), 'GridActionsComboBox', GridActionsComboBox='20')
-        page = post_back(page, 'RadGrid1', 'Sort$HostName')
+        page = post_back(fetch(URL), 'RadGrid1', 'Sort$HostName')
+        page = post_back(page, 'GridActionsComboBox', GridActionsComboBox='20')
         post_back(page, 'GridActionsComboBox', GridActionsComboBox='Save')
         self.assertEqual(hosts(fetch(URL)), NAMES[:20])
 
